@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Typed commands in place of the screen's buttons and touches, and the screen as text.
+/// </summary>
+public static class Consola
+{
+	const float paso = 0.02f;
+
+	public static void iniciar()
+	{
+		Escenas.registrar();
+		Motor.iniciar("Logo");
+	}
+
+	/// <summary>
+	/// wait S, click Method [n], tap n, back or touch. The input goes into one frame; then frames
+	/// run until two in a row have loaded no scene, and the screen is returned.
+	/// </summary>
+	public static string ejecutar(string linea)
+	{
+		string[] partes = linea.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string orden = partes.Length > 0 ? partes[0] : "";
+		string dato = partes.Length > 1 ? partes[1] : "";
+		int.TryParse(partes.Length > 0 ? partes[partes.Length - 1] : "", out int numero);
+		if (orden == "wait" && float.TryParse(dato, NumberStyles.Float, CultureInfo.InvariantCulture, out float segundos))
+		{
+			for (int i = 0; i < Math.Round(segundos / paso) && !Motor.terminado; i++)
+			{
+				Motor.cuadro(paso);
+			}
+		}
+		else if (orden == "click" && dato != "")
+		{
+			MonoBehaviour script = script_con(dato);
+			if (!script)
+			{
+				return "ningún script de la escena tiene " + dato;
+			}
+			bool con_numero = script.GetType().GetMethod(dato).GetParameters().Length == 1;
+			asentar(false, false, () => Motor.invocar(script, dato, con_numero ? new object[] { numero } : new object[0]));
+		}
+		else if (orden == "tap" && dato != "")
+		{
+			PuntosScript punto = punto_de_tiro(numero);
+			if (!punto)
+			{
+				return "no hay punto de tiro " + numero;
+			}
+			asentar(false, false, () => Motor.invocar(punto, "OnMouseDown"));
+		}
+		else if (orden == "back" || orden == "touch")
+		{
+			asentar(orden == "back", orden == "touch", null);
+		}
+		else
+		{
+			return "no se entiende: " + linea;
+		}
+		return pantalla();
+	}
+
+	static void asentar(bool escape, bool toque, Action clic)
+	{
+		Motor.cuadro(paso, escape, toque, clic);
+		for (int quietos = 0; quietos < 2 && !Motor.terminado; )
+		{
+			quietos = Motor.cuadro(paso) ? 0 : quietos + 1;
+		}
+	}
+
+	static MonoBehaviour script_con(string metodo)
+	{
+		foreach (GameObject objeto in Motor.objetos)
+		{
+			foreach (MonoBehaviour script in objeto.GetComponents<MonoBehaviour>())
+			{
+				MethodInfo llamado = script.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (Motor.es_de_la_escena(objeto) && llamado != null)
+				{
+					return script;
+				}
+			}
+		}
+		return null;
+	}
+
+	static PuntosScript punto_de_tiro(int numero)
+	{
+		foreach (GameObject objeto in Motor.objetos)
+		{
+			PuntosScript punto = objeto.GetComponent<PuntosScript>();
+			if (punto && punto.num_accion == numero && objeto.activeInHierarchy)
+			{
+				return punto;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// A line for the scene, then one for each active object: its name and what it shows.
+	/// </summary>
+	public static string pantalla()
+	{
+		string texto = "== " + Application.loadedLevelName + "\n";
+		foreach (GameObject objeto in Motor.objetos)
+		{
+			if (!objeto.activeInHierarchy)
+			{
+				continue;
+			}
+			List<string> muestra = new List<string>();
+			Text letrero = objeto.GetComponent<Text>();
+			Image imagen = objeto.GetComponent<Image>();
+			Animator animacion = objeto.GetComponent<Animator>();
+			SpriteRenderer figura = objeto.GetComponent<SpriteRenderer>();
+			GoogleAdMobDemoScript anuncio = objeto.GetComponent<GoogleAdMobDemoScript>();
+			if (letrero && letrero.text != "")
+			{
+				muestra.Add(letrero.text);
+			}
+			if (imagen && imagen.sprite)
+			{
+				muestra.Add(imagen.sprite.name);
+			}
+			if (imagen && imagen.fillAmount < 1)
+			{
+				muestra.Add("relleno " + imagen.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+			}
+			if (animacion)
+			{
+				foreach (KeyValuePair<string, object> parametro in animacion.parametros)
+				{
+					muestra.Add(parametro.Key + "=" + parametro.Value);
+				}
+			}
+			if (figura && figura.color.a < 1)
+			{
+				muestra.Add("alfa " + figura.color.a.ToString("0.00", CultureInfo.InvariantCulture));
+			}
+			if ((animacion && !animacion.enabled) || (figura && !figura.enabled))
+			{
+				muestra.Add("off");
+			}
+			if (anuncio && anuncio.banner_visible)
+			{
+				muestra.Add("banner");
+			}
+			texto += objeto.name + (muestra.Count > 0 ? ": " + string.Join(" ", muestra) : "") + "\n";
+		}
+		return texto;
+	}
+}
