@@ -24,7 +24,7 @@ public class GlobalManager : MonoBehaviour {
 	public string nombre_equi3_cpu;
 	public int goles_player;
 	public int goles_cpu;
-	public int turno_por_jugar;
+	public int turno_por_jugar = 1;
 	public int num_opciones_player = 5;
 	public int num_opciones_cpu = 5;
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -26,13 +25,37 @@ public abstract class Partida
 		return pantalla;
 	}
 
-	protected static T buscar<T>(string etiqueta) where T : Component
+	protected static T script<T>() where T : Component
 	{
-		return GameObject.FindGameObjectWithTag(etiqueta).GetComponent<T>();
+		foreach (GameObject objeto in Motor.objetos)
+		{
+			T buscado = objeto.GetComponent<T>();
+			if (buscado)
+			{
+				return buscado;
+			}
+		}
+		return null;
 	}
 
 	protected static GlobalManager global
 	{
-		get { return buscar<GlobalManager>("GlobalManager"); }
+		get { return script<GlobalManager>(); }
+	}
+
+	protected static string a_la_cancha(int propio, int rival)
+	{
+		return ir("wait 11", "click IrAmistoso", "click InsercionPais " + propio, "click InsercionPais " + rival, "click AmistosoListo");
+	}
+
+	/// <summary>
+	/// One kick, with the CPU's pick sent beforehand: a goal when the picks differ, whoever kicks.
+	/// The kick and NivelCambio play out.
+	/// </summary>
+	protected static string patear(bool gol)
+	{
+		script<CPUScript>().accion_enviada = true;
+		script<GameManager>().accion_cpu = gol ? 2 : 1;
+		return ir("tap 1", "wait 5.2");
 	}
 }
