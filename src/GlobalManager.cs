@@ -271,8 +271,8 @@ public class GlobalManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Each frame rerolls any quarter-final slot that is 0 or clashes with another slot, the player
-	/// or the group rivals, so clashes clear over later frames. Random.Range(1,16) on ints excludes
-	/// 16, so code 16 is never drawn.
+	/// or the group rivals, so clashes clear over later frames. Random.Range(1,17) on ints excludes
+	/// 17, so every code 1 to 16 can be drawn.
 	/// </summary>
 	public void SortearCuartosFinal()
 		{
@@ -280,37 +280,37 @@ public class GlobalManager : MonoBehaviour {
 			cuartos_cpu1 == cuartos_cpu5 || cuartos_cpu1 == cuartos_cpu6 || cuartos_cpu1 == cod_equipo_player || cuartos_cpu1 == cuartos_cpu7 || 
 			cuartos_cpu1 == cod_equipo_cpu || cuartos_cpu1 == cod_equipo_cpu2 || cuartos_cpu1 == cod_equipo_cpu3)
 			{
-			cuartos_cpu1 = Random.Range(1,16);
+			cuartos_cpu1 = Random.Range(1,17);
 			}
 		if (cuartos_cpu2 == 0 || cuartos_cpu2 == cuartos_cpu1 || cuartos_cpu2 == cuartos_cpu3 || cuartos_cpu2 == cuartos_cpu4 || 
 			cuartos_cpu2 == cuartos_cpu5 || cuartos_cpu2 == cuartos_cpu6 || cuartos_cpu2 == cod_equipo_player || cuartos_cpu2 == cuartos_cpu7 || 
 			cuartos_cpu2 == cod_equipo_cpu || cuartos_cpu2 == cod_equipo_cpu2 || cuartos_cpu2 == cod_equipo_cpu3)
 			{
-			cuartos_cpu2 = Random.Range(1,16);
+			cuartos_cpu2 = Random.Range(1,17);
 			}
 		if (cuartos_cpu3 == 0 || cuartos_cpu3 == cuartos_cpu1 || cuartos_cpu3 == cuartos_cpu2 || cuartos_cpu3 == cuartos_cpu4 || 
 			cuartos_cpu3 == cuartos_cpu5 || cuartos_cpu3 == cuartos_cpu6 || cuartos_cpu3 == cod_equipo_player || cuartos_cpu3 == cuartos_cpu7 || 
 			cuartos_cpu3 == cod_equipo_cpu || cuartos_cpu3 == cod_equipo_cpu2 || cuartos_cpu3 == cod_equipo_cpu3)
 			{
-			cuartos_cpu3 = Random.Range(1,16);
+			cuartos_cpu3 = Random.Range(1,17);
 			}
 		if (cuartos_cpu4 == 0 || cuartos_cpu4 == cuartos_cpu1 || cuartos_cpu4 == cuartos_cpu3 || cuartos_cpu4 == cuartos_cpu2 || 
 			cuartos_cpu4 == cuartos_cpu5 || cuartos_cpu4 == cuartos_cpu6 || cuartos_cpu4 == cod_equipo_player || cuartos_cpu4 == cuartos_cpu7 || 
 			cuartos_cpu4 == cod_equipo_cpu || cuartos_cpu4 == cod_equipo_cpu2 || cuartos_cpu4 == cod_equipo_cpu3)
 			{
-			cuartos_cpu4 = Random.Range(1,16);
+			cuartos_cpu4 = Random.Range(1,17);
 			}
 		if (cuartos_cpu5 == 0 || cuartos_cpu5 == cuartos_cpu1 || cuartos_cpu5 == cuartos_cpu3 || cuartos_cpu5 == cuartos_cpu4 || 
 			cuartos_cpu5 == cuartos_cpu2 || cuartos_cpu5 == cuartos_cpu6 || cuartos_cpu5 == cod_equipo_player || cuartos_cpu5 == cuartos_cpu7 || 
 			cuartos_cpu5 == cod_equipo_cpu || cuartos_cpu5 == cod_equipo_cpu2 || cuartos_cpu5 == cod_equipo_cpu3)
 			{
-			cuartos_cpu5 = Random.Range(1,16);
+			cuartos_cpu5 = Random.Range(1,17);
 			}
 		if (cuartos_cpu6 == 0 || cuartos_cpu6 == cuartos_cpu1 || cuartos_cpu6 == cuartos_cpu3 || cuartos_cpu6 == cuartos_cpu4 || 
 			cuartos_cpu6 == cuartos_cpu5 || cuartos_cpu6 == cuartos_cpu2 || cuartos_cpu6 == cod_equipo_player || cuartos_cpu6 == cuartos_cpu7 || 
 			cuartos_cpu6 == cod_equipo_cpu || cuartos_cpu6 == cod_equipo_cpu2 || cuartos_cpu6 == cod_equipo_cpu3)
 			{
-			cuartos_cpu6 = Random.Range(1,16);
+			cuartos_cpu6 = Random.Range(1,17);
 			}
 		}
 

@@ -58,4 +58,34 @@ public abstract class Partida
 		script<GameManager>().accion_cpu = gol ? 2 : 1;
 		return ir("tap 1", "wait 5.2");
 	}
+
+	protected static string a_la_copa(int equipo)
+	{
+		return ir("wait 11", "click IrCopa", "click StartNewGame", "click CodigoPais " + equipo, "click MandarCopa");
+	}
+
+	// The ten kicks of a match that the player wins 5-0 or loses 0-5; returns the result screen.
+	protected static string jugar(bool gana)
+	{
+		string pantalla = "";
+		for (int tiro = 0; tiro < 10; tiro++)
+		{
+			pantalla = patear(tiro % 2 == 0 ? gana : !gana);
+		}
+		return pantalla;
+	}
+
+	// Brazil's three group matches; returns the screen of FinalPrimeraParteCopa.
+	protected static string fase_de_grupos(bool gana)
+	{
+		a_la_copa(3);
+		string pantalla = "";
+		for (int fecha = 1; fecha <= 3; fecha++)
+		{
+			ir("click ComenzarFecha");
+			jugar(gana);
+			pantalla = ir("click ContinuarCopa");
+		}
+		return pantalla;
+	}
 }
