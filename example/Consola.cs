@@ -19,8 +19,8 @@ public static class Consola
 	}
 
 	/// <summary>
-	/// wait S, click Method [n], tap n, back or touch. The input goes into one frame; then frames
-	/// run until two in a row have loaded no scene, and the screen is returned.
+	/// wait S, click Method [n], tap n, back or touch. The input goes into one frame, and the screen
+	/// is returned once a scene loaded by the command has started.
 	/// </summary>
 	public static string ejecutar(string linea)
 	{
@@ -30,10 +30,12 @@ public static class Consola
 		int.TryParse(partes.Length > 0 ? partes[partes.Length - 1] : "", out int numero);
 		if (orden == "wait" && float.TryParse(dato, NumberStyles.Float, CultureInfo.InvariantCulture, out float segundos))
 		{
+			bool cargo = false;
 			for (int i = 0; i < Math.Round(segundos / paso) && !Motor.terminado; i++)
 			{
-				Motor.cuadro(paso);
+				cargo = Motor.cuadro(paso);
 			}
+			asentar(cargo ? 0 : 2);
 		}
 		else if (orden == "click" && dato != "")
 		{
@@ -43,7 +45,8 @@ public static class Consola
 				return "ningún script de la escena tiene " + dato;
 			}
 			bool con_numero = script.GetType().GetMethod(dato).GetParameters().Length == 1;
-			asentar(false, false, () => Motor.invocar(script, dato, con_numero ? new object[] { numero } : new object[0]));
+			Motor.cuadro(paso, false, false, () => Motor.invocar(script, dato, con_numero ? new object[] { numero } : new object[0]));
+			asentar(0);
 		}
 		else if (orden == "tap" && dato != "")
 		{
@@ -52,11 +55,13 @@ public static class Consola
 			{
 				return "no hay punto de tiro " + numero;
 			}
-			asentar(false, false, () => Motor.invocar(punto, "OnMouseDown"));
+			Motor.cuadro(paso, false, false, () => Motor.invocar(punto, "OnMouseDown"));
+			asentar(0);
 		}
 		else if (orden == "back" || orden == "touch")
 		{
-			asentar(orden == "back", orden == "touch", null);
+			Motor.cuadro(paso, orden == "back", orden == "touch");
+			asentar(0);
 		}
 		else
 		{
@@ -65,10 +70,10 @@ public static class Consola
 		return pantalla();
 	}
 
-	static void asentar(bool escape, bool toque, Action clic)
+	// Frames run until two in a row have loaded no scene, so that a new scene has started.
+	static void asentar(int quietos)
 	{
-		Motor.cuadro(paso, escape, toque, clic);
-		for (int quietos = 0; quietos < 2 && !Motor.terminado; )
+		while (quietos < 2 && !Motor.terminado)
 		{
 			quietos = Motor.cuadro(paso) ? 0 : quietos + 1;
 		}
