@@ -4,6 +4,11 @@ using Xunit;
 
 public class CopaTests : Partida
 {
+	static int[] cuartos_sorteados()
+	{
+		return new[] { global.cuartos_cpu1, global.cuartos_cpu2, global.cuartos_cpu3, global.cuartos_cpu4, global.cuartos_cpu5, global.cuartos_cpu6 };
+	}
+
 	[Fact]
 	public void Menu_copa_ofrece_cargar_solo_con_copa_guardada_y_la_retoma()
 	{
@@ -143,7 +148,7 @@ public class CopaTests : Partida
 	{
 		fase_de_grupos(true);
 		string cuadro = ir("click SeguirCopa");
-		int[] sorteados = { global.cuartos_cpu1, global.cuartos_cpu2, global.cuartos_cpu3, global.cuartos_cpu4, global.cuartos_cpu5, global.cuartos_cpu6 };
+		int[] sorteados = cuartos_sorteados();
 		Assert.Equal(6, new HashSet<int>(sorteados).Count);
 		Assert.DoesNotContain(sorteados, codigo => codigo == 3 || codigo == 7 || codigo == 8 || codigo == 13);
 		Assert.Contains("player_name: BRAZIL", cuadro);
@@ -163,7 +168,7 @@ public class CopaTests : Partida
 		{
 			global.cuartos_cpu1 = global.cuartos_cpu2 = global.cuartos_cpu3 = global.cuartos_cpu4 = global.cuartos_cpu5 = global.cuartos_cpu6 = 0;
 			ir("wait 1");
-			int[] sorteados = { global.cuartos_cpu1, global.cuartos_cpu2, global.cuartos_cpu3, global.cuartos_cpu4, global.cuartos_cpu5, global.cuartos_cpu6 };
+			int[] sorteados = cuartos_sorteados();
 			Assert.Equal(6, new HashSet<int>(sorteados).Count);
 			vistos.UnionWith(sorteados);
 		}
