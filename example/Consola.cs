@@ -44,6 +44,10 @@ public static class Consola
 			{
 				return "ningún script de la escena tiene " + dato;
 			}
+			if (!en_pantalla(script, dato))
+			{
+				return "el botón de " + dato + " no está en pantalla";
+			}
 			bool con_numero = script.GetType().GetMethod(dato).GetParameters().Length == 1;
 			Motor.cuadro(paso, false, false, () => Motor.invocar(script, dato, con_numero ? new object[] { numero } : new object[0]));
 			asentar(0);
@@ -93,6 +97,15 @@ public static class Consola
 			}
 		}
 		return null;
+	}
+
+	static bool en_pantalla(MonoBehaviour script, string metodo)
+	{
+		if (!Escenas.botones.TryGetValue(script.GetType().Name + "." + metodo, out string[] campos))
+		{
+			return true;
+		}
+		return Array.Exists(campos, campo => ((GameObject)script.GetType().GetField(campo).GetValue(script)).activeInHierarchy);
 	}
 
 	static PuntosScript punto_de_tiro(int numero)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,24 @@ public static class Escenas
 {
 	public static readonly string[] paises = { "ARGENTINA", "BOLIVIA", "BRAZIL", "CHILE", "COLOMBIA", "COSTA RICA", "ECUADOR", "HAITI",
 		"JAMAICA", "MEXICO", "PANAMA", "PARAGUAY", "PERU", "URUGUAY", "USA", "VENEZUELA" };
+
+	/// <summary>
+	/// The buttons that a script shows and hides, as Script.Method: the button is on screen while one
+	/// of these GameObject fields is active. Every other button can always be pressed.
+	/// </summary>
+	public static readonly Dictionary<string, string[]> botones = new Dictionary<string, string[]>
+	{
+		{ "AmistosoSelec.AmistosoListo", new[] { "boton_listo" } },
+		{ "AmistosoSelec.Reelegir", new[] { "btn_reelegir_player", "btn_reelegir_cpu" } },
+		{ "CargarPartida.CargarJuego", new[] { "boton_cargar_partida" } },
+		{ "CopaSelec.Reelegir", new[] { "btn_reelegir" } },
+		{ "CopaSelec.MandarCopa", new[] { "btn_jugar" } },
+		{ "GameManager.RegresarJuego", new[] { "panel_pausa" } },
+		{ "GameManager.IrAlInicio", new[] { "panel_pausa" } },
+		{ "EliminatoriaCopa.JugarProxPartido", new[] { "boton_jugar", "boton_salir" } },
+		{ "ResultadoPartidoEliminatoria.SeguirCopa", new[] { "panel_victoria", "panel_campeon" } },
+		{ "CampeonCopa.TerminarCopa", new[] { "boton_salir" } },
+	};
 
 	public static void registrar()
 	{

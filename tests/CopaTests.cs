@@ -14,10 +14,11 @@ public class CopaTests : Partida
 	{
 		ir("wait 11");
 		Assert.DoesNotContain("boton_cargar_partida", ir("click IrCopa"));
+		Assert.StartsWith("== CargarPartida", ir("click CargarJuego", "wait 0"));
 		Assert.StartsWith("== MainMenu", ir("back"));
 		Assert.Equal(0, global.tipo_juego);
 		a_la_copa(3);
-		string menu = ir("click ComenzarFecha", "click IrAlInicio", "click IrCopa");
+		string menu = ir("click ComenzarFecha", "click PauseGame", "click IrAlInicio", "click IrCopa");
 		Assert.Contains("boton_cargar_partida", menu);
 		string tabla = ir("click CargarJuego");
 		Assert.StartsWith("== CopaTablaPosiciones", tabla);
@@ -52,7 +53,7 @@ public class CopaTests : Partida
 		Assert.Contains("band_cpu: JAMAICA", ir("click ComenzarFecha"));
 		Assert.Equal("MEXICO", PlayerPrefs.GetString("EquipoPlayer"));
 		Assert.Equal(9, PlayerPrefs.GetInt("CodCPU1"));
-		Assert.StartsWith("== MainMenu", ir("click IrAlInicio", "click IrCopa", "click CargarJuego", "back"));
+		Assert.StartsWith("== MainMenu", ir("click PauseGame", "click IrAlInicio", "click IrCopa", "click CargarJuego", "back"));
 		Assert.True(PlayerPrefs.HasKey("EquipoPlayer"));
 	}
 
