@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour {
 				IniciarPenal();
 				}
 			}
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 			{
 			PauseGame();
 			}

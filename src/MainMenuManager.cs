@@ -33,14 +33,20 @@ public class MainMenuManager : MonoBehaviour {
 	}
 	public void MasJuegos(){
 		Application.OpenURL ("https://store.example/apps/dev?id=DEVELOPER_ID");
-		global_manager.sonido_btn.Play ();
+		if (global_manager) {
+			global_manager.sonido_btn.Play ();
+		}
 	}
 	public void HazteFan(){
 		Application.OpenURL("https://social.example/studio/");
-		global_manager.sonido_btn.Play ();
+		if (global_manager) {
+			global_manager.sonido_btn.Play ();
+		}
 	}
 	public void ExitGame(){
-		global_manager.sonido_btn.Play ();
+		if (global_manager) {
+			global_manager.sonido_btn.Play ();
+		}
 		Application.Quit ();
 	}
 }

@@ -55,6 +55,12 @@ namespace UnityEngine
 			return key == KeyCode.Escape && escape;
 		}
 
+		// A press lasts one frame here, so the key goes down on each frame that it is held.
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return GetKey(key);
+		}
+
 		public static Touch GetTouch(int index)
 		{
 			return new Touch { phase = TouchPhase.Began };
