@@ -52,11 +52,11 @@ public class GameManager : MonoBehaviour {
 		global_manager = GameObject.FindGameObjectWithTag("GlobalManager").GetComponent<GlobalManager>();
 		// Must run after global_manager is set, since the spawned kicker depends on
 		// turno_por_jugar and the team codes.
-		InstanciarPortero();
+		InstanciarPateador();
 
 		objetos_pausar = GameObject.FindGameObjectsWithTag("Actores");
 		pateador = GameObject.FindGameObjectsWithTag("Pateador");
-		// Taken after InstanciarPortero so the freshly instantiated kicker can be the object found
+		// Taken after InstanciarPateador so the freshly instantiated kicker can be the object found
 		// by the "Pateador" tag.
 		anim_pateador = GameObject.FindGameObjectWithTag("Pateador").GetComponent<Animator>();
 		// CodGol 0 is the idle state; IniciarPenal later sets 1 for a goal and 2 for a save.
@@ -335,10 +335,10 @@ public class GameManager : MonoBehaviour {
 		}//Termina CambiarTurno
 
 	/// <summary>
-	/// Spawns the kicker only: the player's team when it shoots, the rival's otherwise, at a fixed
+	/// Spawns the kicker: the player's team when it shoots, the rival's otherwise, at a fixed
 	/// spot. Team codes index Pateadores as code - 1.
 	/// </summary>
-	private void InstanciarPortero()
+	private void InstanciarPateador()
 		{
 		if (global_manager != null)
 			{
@@ -355,7 +355,7 @@ public class GameManager : MonoBehaviour {
 				jugador_instanciado = true;
 				}
 			}
-		}//Termina InstanciarPortero
+		}//Termina InstanciarPateador
 
 	/// <summary>
 	/// Hides actors and kickers with SetActive(false); the lists were gathered in Start, because
