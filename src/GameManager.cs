@@ -89,8 +89,7 @@ public class GameManager : MonoBehaviour {
 				actual_cont_interno -= Time.deltaTime;
 				pitido_arbitro.SetActive(true);
 				contador -= Time.deltaTime;
-				int x = (int)contador;
-				text_cont.text = x.ToString();
+				text_cont.text = ((int)contador).ToString();
 				reloj_contador.fillAmount = (actual_cont_interno/max_contador_interno);
 				if (contador <= 0)
 					contador = 0;
@@ -344,14 +343,12 @@ public class GameManager : MonoBehaviour {
 			{
 			if (global_manager.turno_por_jugar == 1 && jugador_instanciado == false)
 				{
-				GameObject pat;
-				pat = Instantiate(Pateadores[global_manager.cod_equipo_player - 1],new Vector3(-2.2f,-4f,0),Quaternion.identity) as GameObject;
+				Instantiate(Pateadores[global_manager.cod_equipo_player - 1],new Vector3(-2.2f,-4f,0),Quaternion.identity);
 				jugador_instanciado = true;
 				}
 			if (global_manager.turno_por_jugar == 0 && jugador_instanciado == false)
 				{
-				GameObject pat;
-				pat = Instantiate(Pateadores[global_manager.cod_rival_actual - 1],new Vector3(-2.2f,-4f,0),Quaternion.identity) as GameObject;
+				Instantiate(Pateadores[global_manager.cod_rival_actual - 1],new Vector3(-2.2f,-4f,0),Quaternion.identity);
 				jugador_instanciado = true;
 				}
 			}
